@@ -1,5 +1,4 @@
-// Stands in for the Unity engine's scene manager: it keeps the active build index; the host
-// builds the scene's objects.
+// Stands in for the Unity engine's scene manager: the host builds the active scene's objects.
 namespace UnityEngine.SceneManagement;
 
 public struct Scene
@@ -11,13 +10,7 @@ public static class SceneManager
 {
     static Scene active;
 
-    public static Scene GetActiveScene()
-    {
-        return active;
-    }
+    public static Scene GetActiveScene() => active;
 
-    public static void LoadScene(int sceneBuildIndex)
-    {
-        active = new Scene { buildIndex = sceneBuildIndex };
-    }
+    public static void LoadScene(int sceneBuildIndex) => active = new Scene { buildIndex = sceneBuildIndex };
 }

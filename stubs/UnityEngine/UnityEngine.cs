@@ -1,5 +1,5 @@
-// Stands in for the Unity engine: only what the game's scripts call and what the console host
-// needs to drive them. No rendering, no geometry, no physics simulation.
+// Stands in for the Unity engine: only what the scripts call and the console host needs to drive
+// them. No rendering, no geometry, no physics simulation.
 using System.Reflection;
 
 namespace UnityEngine;
@@ -12,20 +12,9 @@ public class GameObject
     public bool activeSelf = true;
     readonly List<Component> components = new();
 
-    public GameObject(string name)
-    {
-        this.name = name;
-    }
+    public void SetActive(bool value) => activeSelf = value;
 
-    public void SetActive(bool value)
-    {
-        activeSelf = value;
-    }
-
-    public bool CompareTag(string tag)
-    {
-        return this.tag == tag;
-    }
+    public bool CompareTag(string tag) => this.tag == tag;
 
     public T AddComponent<T>() where T : Component, new()
     {
@@ -34,10 +23,7 @@ public class GameObject
         return component;
     }
 
-    public T GetComponent<T>()
-    {
-        return components.OfType<T>().FirstOrDefault();
-    }
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     // Calls the method of that name, public or private, on each component, as the engine does.
     public void SendMessage(string methodName, object value = null)
@@ -55,10 +41,7 @@ public class Component
 {
     public GameObject gameObject;
 
-    public T GetComponent<T>()
-    {
-        return gameObject.GetComponent<T>();
-    }
+    public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
 public class MonoBehaviour : Component
@@ -71,10 +54,7 @@ public class Rigidbody2D : Component
     public float gravityScale = 1;
 
     // The force acts for one physics step on a mass of 1.
-    public void AddForce(Vector2 force)
-    {
-        velocity = new Vector2(velocity.x + force.x * Time.deltaTime, velocity.y + force.y * Time.deltaTime);
-    }
+    public void AddForce(Vector2 force) => velocity = velocity + force * Time.deltaTime;
 }
 
 public class Collider2D : Component
@@ -84,11 +64,9 @@ public class Collider2D : Component
     // The colliders in contact, kept by the host.
     public readonly List<Collider2D> touching = new();
 
-    // Counts the touched colliders on a layer in the filter's mask.
+    // Counts the touched colliders on the filter's layers.
     public int Cast(Vector2 direction, ContactFilter2D contactFilter, RaycastHit2D[] results, float distance)
-    {
-        return touching.Count(c => (contactFilter.layerMask & 1 << c.gameObject.layer) != 0);
-    }
+        => touching.Count(c => (contactFilter.layerMask & 1 << c.gameObject.layer) != 0);
 }
 
 public class Collision2D
@@ -109,10 +87,7 @@ public static class LayerMask
 {
     static readonly string[] layers = { "Default", "Ground", "Vine" };
 
-    public static int NameToLayer(string layerName)
-    {
-        return Array.IndexOf(layers, layerName);
-    }
+    public static int NameToLayer(string layerName) => Array.IndexOf(layers, layerName);
 }
 
 public struct Vector2
@@ -122,12 +97,9 @@ public struct Vector2
     public static Vector2 up => new Vector2(0, 1);
     public static Vector2 down => new Vector2(0, -1);
 
-    public Vector2(float x, float y)
-    {
-        this.x = x;
-        this.y = y;
-    }
+    public Vector2(float x, float y) => (this.x, this.y) = (x, y);
 
+    public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
     public static Vector2 operator *(Vector2 v, float d) => new Vector2(v.x * d, v.y * d);
 }
 
@@ -156,20 +128,11 @@ public static class Input
     public static readonly Dictionary<string, float> axes = new();
     public static readonly HashSet<string> keys = new();
 
-    public static float GetAxisRaw(string axisName)
-    {
-        return axes.GetValueOrDefault(axisName);
-    }
+    public static float GetAxisRaw(string axisName) => axes.GetValueOrDefault(axisName);
 
-    public static bool GetKeyDown(KeyCode key)
-    {
-        return GetKeyDown(key.ToString().ToLower());
-    }
+    public static bool GetKeyDown(KeyCode key) => GetKeyDown(key.ToString().ToLower());
 
-    public static bool GetKeyDown(string name)
-    {
-        return keys.Contains(name);
-    }
+    public static bool GetKeyDown(string name) => keys.Contains(name);
 }
 
 public static class Time
@@ -183,8 +146,5 @@ public static class Application
     public static event Action quitting;
 
     // Raises quitting; ending the process is left to the host.
-    public static void Quit()
-    {
-        quitting?.Invoke();
-    }
+    public static void Quit() => quitting?.Invoke();
 }
