@@ -140,8 +140,9 @@ public class Host
     public override string ToString()
     {
         var text = $"scene {scene}: {string.Join(" ", Active().Select(o => o.name))}";
-        var body = Find("Player")?.GetComponent<Rigidbody2D>();
-        var moviment = Find("Player")?.GetComponent<PlayerMoviment>();
+        var player = Find("Player");
+        var body = player?.GetComponent<Rigidbody2D>();
+        var moviment = player?.GetComponent<PlayerMoviment>();
         return body == null ? text : text + $"\nvelocity ({body.velocity.x}, {body.velocity.y}) gravityScale "
             + $"{body.gravityScale} isGrounded {moviment.isGrounded} isVined {moviment.isVined}";
     }
